@@ -44,8 +44,8 @@ public class Patients : CollectionBase
 
     public void DischargePatient(object patient)
     {
-        // Removing an object that was never admitted is ignored, since CollectionBase's
-        // List.Remove does nothing when not found.
+        // Removing an object that was never admitted throws ArgumentException, since CollectionBase's
+        // List.Remove does so when not found.
         List.Remove(patient);
     }
 }

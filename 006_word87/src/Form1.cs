@@ -92,6 +92,25 @@ namespace word_8_7
 			((Microsoft.Office.Interop.Word._Application)app).Quit(ref saveChanges, ref miss, ref miss);
 		}
 
+		private static void WriteTitle(ref Microsoft.Office.Interop.Word.Application app, string title)
+		{
+			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
+			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(title);
+			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeParagraph();
+		}
+
+		private static void AddSubTitle(ref Microsoft.Office.Interop.Word.Application app, string subTitle)
+		{
+			WriteText(ref app, subTitle);
+		}
+
+		private static void WriteText(ref Microsoft.Office.Interop.Word.Application app, string text)
+		{
+			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
+			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(text);
+			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeParagraph();
+		}
+
 		/// <summary>
 		/// The header and footer helpers must return SeekView to the main document, or the
 		/// following title and body text would land in the header or footer.

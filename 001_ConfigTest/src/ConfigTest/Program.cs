@@ -15,6 +15,9 @@ namespace ConfigTest
             // The path is built relative to the current working directory, so the file written
             // here depends on where the process was started, not on the executable's location.
             string configPath = System.IO.Directory.GetCurrentDirectory()+"\\..\\..\\App.config";
+            // Mono's SaveAs writes over an older file without truncating it, so a shorter config
+            // would keep the old file's tail.
+            System.IO.File.Delete(configPath);
             // Full mode writes every property, including those left at their default values.
             config.SaveAs(configPath,ConfigurationSaveMode.Full);
             // The loaded config file is replaced with the copy just saved, so both files end up
@@ -55,7 +58,19 @@ namespace ConfigTest
         static void Main()
         {
             config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            Console.ReadLine();
+            string line;
+            while (!string.IsNullOrEmpty(line = Console.ReadLine()))
+            {
+                string[] words = line.Split(' ');
+                switch (words[0])
+                {
+                    case "createSection": createSection(); break;
+                    case "saveSection": saveSection(); break;
+                    case "showSection": showSection(); break;
+                    case "removeElement": removeElement(words[1]); break;
+                    case "removeSection": removeSection(); break;
+                }
+            }
         }
     }
 }
