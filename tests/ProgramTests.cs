@@ -137,7 +137,7 @@ public class ProgramTests
         string dir = NewFolder(), doc = Path.Combine(dir, @"C:\SaleDocument.doc");
         using (Process word87 = Start("mono", "\"" + Exe("006_word87/src", "word87.exe") + "\"", dir))
         {
-            Start("xdotool", "search --sync --onlyvisible --name ^button1$ mousemove --window %1 10 10 click 1", dir).WaitForExit();
+            Start("xdotool", "search --sync --onlyvisible --name ^button1$ mousemove --window %1 10 10 click 1", dir).WaitForExit(30000);
             for (int i = 0; i < 100 && !File.Exists(doc); i++)
                 Thread.Sleep(200);
             Thread.Sleep(500);
