@@ -57,15 +57,15 @@ namespace word_8_7
 			// Word is made visible and activated before writing because every helper types through
 			// app.Selection and ActiveWindow, which follow the active window and document.
 			Microsoft.Office.Interop.Word.Application app = new Microsoft.Office.Interop.Word.ApplicationClass();
-			((Microsoft.Office.Interop.Word._Application)app).Visible = true;
-			((Microsoft.Office.Interop.Word._Application)app).Activate();
+			app.Visible = true;
+			app.Activate();
 			object template = "normal.dot";
 			object newTemplate = false;
 			object documentType = 0;
 			object visible = true;
 			// The document type is passed as 0 with no new template, so a normal document opens
 			// and becomes the active one that the helpers write into.
-			Microsoft.Office.Interop.Word.Document doc = ((Microsoft.Office.Interop.Word._Application)app).Documents.Add(ref template, ref newTemplate, ref documentType, ref visible);
+			Microsoft.Office.Interop.Word.Document doc = app.Documents.Add(ref template, ref newTemplate, ref documentType, ref visible);
 			WriteTitle(ref app, "第一季度销售报告");
 			WriteHeader(ref app, "第一季度销售报告");
 			WriteFooter(ref app);
@@ -80,7 +80,7 @@ namespace word_8_7
 			AddSubTitle(ref app, "总结");
 			WriteText(ref app, "本季度销售情况总结。");
 			object obj6 = "C:\\SaleDocument.doc";
-			((Microsoft.Office.Interop.Word._Document)doc).SaveAs(ref obj6, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss);
+			doc.SaveAs(ref obj6, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss);
 			// The same false is passed to Close and Quit; saving has already happened through
 			// SaveAs, so no save prompt appears.
 			object saveChanges = false;
@@ -94,9 +94,9 @@ namespace word_8_7
 
 		private static void WriteTitle(ref Microsoft.Office.Interop.Word.Application app, string title)
 		{
-			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(title);
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeParagraph();
+			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
+			app.Selection.TypeText(title);
+			app.Selection.TypeParagraph();
 		}
 
 		private static void AddSubTitle(ref Microsoft.Office.Interop.Word.Application app, string subTitle)
@@ -106,9 +106,9 @@ namespace word_8_7
 
 		private static void WriteText(ref Microsoft.Office.Interop.Word.Application app, string text)
 		{
-			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(text);
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeParagraph();
+			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
+			app.Selection.TypeText(text);
+			app.Selection.TypeParagraph();
 		}
 
 		/// <summary>
@@ -117,33 +117,33 @@ namespace word_8_7
 		/// </summary>
 		private static void WriteHeader(ref Microsoft.Office.Interop.Word.Application app, string header)
 		{
-			((Microsoft.Office.Interop.Word._Application)app).ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekCurrentPageHeader;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(header);
-			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeParagraph();
+			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekCurrentPageHeader;
+			app.Selection.TypeText(header);
+			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphLeft;
+			app.Selection.TypeParagraph();
 			// Date and time are inserted as fields, so Word can refresh them rather than keep the
 			// moment of creation.
 			object field = Microsoft.Office.Interop.Word.WdFieldType.wdFieldDate;
 			object field2 = Microsoft.Office.Interop.Word.WdFieldType.wdFieldTime;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.Fields.Add(((Microsoft.Office.Interop.Word._Application)app).Selection.Range, ref field, ref miss, ref miss);
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText("    ");
-			((Microsoft.Office.Interop.Word._Application)app).Selection.Fields.Add(((Microsoft.Office.Interop.Word._Application)app).Selection.Range, ref field2, ref miss, ref miss);
-			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
-			((Microsoft.Office.Interop.Word._Application)app).ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
+			app.Selection.Fields.Add(app.Selection.Range, ref field, ref miss, ref miss);
+			app.Selection.TypeText("    ");
+			app.Selection.Fields.Add(app.Selection.Range, ref field2, ref miss, ref miss);
+			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
+			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
 		}
 
 		private static void WriteFooter(ref Microsoft.Office.Interop.Word.Application app)
 		{
-			((Microsoft.Office.Interop.Word._Application)app).ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekCurrentPageFooter;
+			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekCurrentPageFooter;
 			// Page comes first and total pages second, so a footer reads like "2 / 5"; the two
 			// field variables are declared in the opposite order to their use.
 			object field = Microsoft.Office.Interop.Word.WdFieldType.wdFieldNumPages;
 			object field2 = Microsoft.Office.Interop.Word.WdFieldType.wdFieldPage;
-			((Microsoft.Office.Interop.Word._Application)app).Selection.Fields.Add(((Microsoft.Office.Interop.Word._Application)app).Selection.Range, ref field2, ref miss, ref miss);
-			((Microsoft.Office.Interop.Word._Application)app).Selection.TypeText(" / ");
-			((Microsoft.Office.Interop.Word._Application)app).Selection.Fields.Add(((Microsoft.Office.Interop.Word._Application)app).Selection.Range, ref field, ref miss, ref miss);
-			((Microsoft.Office.Interop.Word._ParagraphFormat)((Microsoft.Office.Interop.Word._Application)app).Selection.ParagraphFormat).Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
-			((Microsoft.Office.Interop.Word._Application)app).ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
+			app.Selection.Fields.Add(app.Selection.Range, ref field2, ref miss, ref miss);
+			app.Selection.TypeText(" / ");
+			app.Selection.Fields.Add(app.Selection.Range, ref field, ref miss, ref miss);
+			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
+			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
 		}
 	}
 }

@@ -97,12 +97,7 @@ namespace Microsoft.Office.Interop.Word
         public WdSeekView SeekView { get; set; }
     }
 
-    public interface _ParagraphFormat
-    {
-        WdParagraphAlignment Alignment { get; set; }
-    }
-
-    class ParagraphFormat : _ParagraphFormat
+    public class ParagraphFormat
     {
         public WdParagraphAlignment Alignment { get; set; }
     }
@@ -135,7 +130,7 @@ namespace Microsoft.Office.Interop.Word
             get { return app.Documents.Active.Stories[(int)app.ActiveWindow.ActivePane.View.SeekView]; }
         }
 
-        public _ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
+        public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
         public Range Range { get { return new Range { Story = Story }; } }
         public Fields Fields { get; } = new Fields();
 
