@@ -79,8 +79,8 @@ namespace word_8_7
 			WriteText(ref app, "在此写入销售配比的分析。");
 			AddSubTitle(ref app, "总结");
 			WriteText(ref app, "本季度销售情况总结。");
-			object obj6 = "C:\\SaleDocument.doc";
-			doc.SaveAs(ref obj6, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss);
+			object fileName = "C:\\SaleDocument.doc";
+			doc.SaveAs(ref fileName, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss, ref miss);
 			// The same false is passed to Close and Quit; saving has already happened through
 			// SaveAs, so no save prompt appears.
 			object saveChanges = false;
@@ -123,11 +123,11 @@ namespace word_8_7
 			app.Selection.TypeParagraph();
 			// Date and time are inserted as fields, so Word can refresh them rather than keep the
 			// moment of creation.
-			object field = Microsoft.Office.Interop.Word.WdFieldType.wdFieldDate;
-			object field2 = Microsoft.Office.Interop.Word.WdFieldType.wdFieldTime;
-			app.Selection.Fields.Add(app.Selection.Range, ref field, ref miss, ref miss);
+			object dateField = Microsoft.Office.Interop.Word.WdFieldType.wdFieldDate;
+			object timeField = Microsoft.Office.Interop.Word.WdFieldType.wdFieldTime;
+			app.Selection.Fields.Add(app.Selection.Range, ref dateField, ref miss, ref miss);
 			app.Selection.TypeText("    ");
-			app.Selection.Fields.Add(app.Selection.Range, ref field2, ref miss, ref miss);
+			app.Selection.Fields.Add(app.Selection.Range, ref timeField, ref miss, ref miss);
 			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
 			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
 		}
@@ -137,11 +137,11 @@ namespace word_8_7
 			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekCurrentPageFooter;
 			// Page comes first and total pages second, so a footer reads like "2 / 5"; the two
 			// field variables are declared in the opposite order to their use.
-			object field = Microsoft.Office.Interop.Word.WdFieldType.wdFieldNumPages;
-			object field2 = Microsoft.Office.Interop.Word.WdFieldType.wdFieldPage;
-			app.Selection.Fields.Add(app.Selection.Range, ref field2, ref miss, ref miss);
+			object numPagesField = Microsoft.Office.Interop.Word.WdFieldType.wdFieldNumPages;
+			object pageField = Microsoft.Office.Interop.Word.WdFieldType.wdFieldPage;
+			app.Selection.Fields.Add(app.Selection.Range, ref pageField, ref miss, ref miss);
 			app.Selection.TypeText(" / ");
-			app.Selection.Fields.Add(app.Selection.Range, ref field, ref miss, ref miss);
+			app.Selection.Fields.Add(app.Selection.Range, ref numPagesField, ref miss, ref miss);
 			app.Selection.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphRight;
 			app.ActiveWindow.ActivePane.View.SeekView = Microsoft.Office.Interop.Word.WdSeekView.wdSeekMainDocument;
 		}
