@@ -12,7 +12,7 @@ namespace word_8_7
 		/// Missing.Value fills the optional COM arguments so that Word uses its own default for
 		/// each one.
 		/// </summary>
-		private static object miss = global::System.Reflection.Missing.Value;
+		private static object miss = Missing.Value;
 
 		private Button button1;
 
@@ -45,9 +45,9 @@ namespace word_8_7
 			button1.Click += new EventHandler(button1_Click);
 			AutoScaleDimensions = new SizeF(6f, 12f);
 			AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(292, 262);
-			base.Controls.Add(button1);
-			base.Name = "Form1";
+			ClientSize = new Size(292, 262);
+			Controls.Add(button1);
+			Name = "Form1";
 			Text = "Form1";
 			ResumeLayout(false);
 		}
